@@ -403,9 +403,9 @@ namespace ZALVINOR.PressReleaseTables
             set
             {
                 m_Mnemonics = new Hashtable();
-                foreach (VersionFrequency i in value.Keys)
+                foreach (VersionFrequency vf in value.Keys)
                 {
-                    m_Mnemonics.Add(i, value[i]);
+                    m_Mnemonics.Add(vf, value[vf]);
                 }
             }
         }
