@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Xml.Serialization;
-using ZALVINOR.PressReleaseTables;
 
 namespace ZALVINOR.PressReleaseTables.Example
 {
